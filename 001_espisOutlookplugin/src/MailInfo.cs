@@ -17,6 +17,7 @@ namespace e_spis_Outlook_plugin
         [NotNull] public Dictionary<string, string> EmailNameDict { get; } = new Dictionary<string, string>();
         public bool PrijatyMail { get; set; }
         public int PocetPriloh { get; set; }
+        [NotNull, ItemNotNull] public IEnumerable<PrilohaModel> Prilohy { get; set; }
         [NotNull] public ILookup<string, string> Headers { get; set; }
         [CanBeNull] public string HlavickaZpravy { get; set; }
         public EnumTypEmailu TypEmailu { get; set; }

@@ -40,6 +40,7 @@ namespace e_spis_Outlook_plugin
             this.group1 = this.Factory.CreateRibbonGroup();
             this.buttonZaevidovat = this.Factory.CreateRibbonButton();
             this.buttonPripojit = this.Factory.CreateRibbonButton();
+            this.labelCJ = this.Factory.CreateRibbonLabel();
             this.tab1.SuspendLayout();
             this.group1.SuspendLayout();
             this.SuspendLayout();
@@ -54,6 +55,7 @@ namespace e_spis_Outlook_plugin
             // 
             this.group1.Items.Add(this.buttonZaevidovat);
             this.group1.Items.Add(this.buttonPripojit);
+            this.group1.Items.Add(this.labelCJ);
             this.group1.Label = "e-spis";
             this.group1.Name = "group1";
             // 
@@ -75,6 +77,10 @@ namespace e_spis_Outlook_plugin
             this.buttonPripojit.ShowImage = true;
             this.buttonPripojit.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.buttonPripojit_Click);
             // 
+            // labelCJ
+            // 
+            this.labelCJ.Name = "labelCJ";
+            // 
             // Ribbon1
             // 
             this.Name = "Ribbon1";
@@ -93,6 +99,9 @@ namespace e_spis_Outlook_plugin
 
         private Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonZaevidovat;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonPripojit;
+        internal Microsoft.Office.Tools.Ribbon.RibbonLabel labelCJ;
     }
 
     [System.Diagnostics.DebuggerNonUserCode]

@@ -1,5 +1,4 @@
 using Espis.Office.Common.Model;
-using e_spis_Outlook_plugin.Validation;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

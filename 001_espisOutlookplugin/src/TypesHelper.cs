@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Office.Interop.Outlook;
-using Common.Processor;
 using Common.Interface;
 using Common.Logging;
 using System.Xml.Serialization;
-using Espis.Office.Common.Interface;
 using Common;
-using Espis.Office.Report;
-using Common.Enums;
 
 namespace e_spis_Outlook_plugin
 {
@@ -42,6 +38,8 @@ namespace e_spis_Outlook_plugin
         public string MimeType { get; set; }
 
         public SubjektModel Adresat { get; set; }
+
+        public IEnumerable<PrilohaModel> Prilohy { get; set; }
 
         /// <summary>
         /// Whether the register checkbox can be changed in the form.

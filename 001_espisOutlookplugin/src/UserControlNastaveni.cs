@@ -1,8 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
-using e_spis_Outlook_plugin.Helpers;
-using e_spis_Outlook_plugin.ViewModel;
 using Common.ViewModel;
 using Common;
 using System.Windows;
@@ -15,7 +13,6 @@ using Common.Repository;
 using Espis.Office.Service;
 using System.Linq;
 using System.Xml.Serialization;
-using Espis.Office.Report;
 using Espis.Office.Common.Model;
 using Espis.Office.Common.ViewModel;
 using Espis.Office.Common.View;

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using Espis.Office.Service;
 using Microsoft.Office.Interop.Outlook;
 using Common;
-using Common.Constants;
 using Common.Implementation;
 using Common.Interface;
 using Common.Model;
@@ -22,7 +21,6 @@ using MessageBox = System.Windows.MessageBox;
 using UserControl = System.Windows.Controls.UserControl;
 using e_spis_Outlook_plugin.Properties;
 using Common.Logging;
-using Common.Model.Validators;
 using Common.Repository;
 using Espis.Office.Common.Model;
 using Espis.Office.Common.View;
@@ -37,14 +35,14 @@ namespace e_spis_Outlook_plugin
     {
         private readonly NastaveniRepository _nastaveniRepository;
         private readonly RegistryRepository _registryRepository;
-        private readonly PripojitRepository _pripojitRepository;
+        private readonly IPripojitRepository _pripojitRepository;
         private readonly IEspisSvcClient _espisSvcClient;
         private readonly ILog _log;
 
         public UserControlPripojit(
             NastaveniRepository nastaveniRepository,
             RegistryRepository registryRepository,
-            PripojitRepository pripojitRepository,
+            IPripojitRepository pripojitRepository,
             IEspisSvcClient espisSvcClient,
             ILog log
             )

@@ -14,6 +14,7 @@ namespace e_spis_Outlook_plugin
         private string _drzitel;
         private string _funkcniMisto;
         private ObservableCollection<SubjektModel> _subjekty;
+        private IEnumerable<PrilohaModel> _prilohy;
         private string _uzivatel;
         private string _vec;
         private bool _zaevidovatCheckboxEnabled;

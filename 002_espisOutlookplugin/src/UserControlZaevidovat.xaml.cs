@@ -1,6 +1,5 @@
 using Common.Logging;
 using Common.Repository;
-using Common.Validation;
 using e_spis_Word_plugin;
 using System;
 using System.Linq;
@@ -118,7 +117,7 @@ namespace e_spis_Outlook_plugin
                     WindowHelper.CloseWindow(this);
                     Clipboard.SetText(result.CisloJednaci);
                     WindowHelper.ShowMessage(
-                        string.Format(e_spis_Word_plugin.Properties.Resources.ZaevidovatSucces,
+                        string.Format(Properties.Resources.ZaevidovatSucces,
                             result.Nazev,
                             result.CisloJednaci,
                             Environment.NewLine),
@@ -147,12 +146,12 @@ namespace e_spis_Outlook_plugin
                     return;
                 }
 
-                WindowHelper.ShowMessageError(string.Format(e_spis_Word_plugin.Properties.Resources.ZaevidovatNotSucces, vm.Vec), e_spis_Word_plugin.Properties.Resources.ChybaEvidence);
+                WindowHelper.ShowMessageError(string.Format(Properties.Resources.ZaevidovatNotSucces, vm.Vec), Properties.Resources.ChybaEvidence);
             }
             catch (Exception ex)
             {
-                var message = EspisSvcClient.HandleServiceCallException(ex, string.Format(e_spis_Word_plugin.Properties.Resources.ZaevidovatNotSucces, vm?.Vec), true, _log);
-                WindowHelper.ShowMessage(message, e_spis_Word_plugin.Properties.Resources.ChybaEvidence, MessageBoxImage.Information);
+                var message = EspisSvcClient.HandleServiceCallException(ex, string.Format(Properties.Resources.ZaevidovatNotSucces, vm?.Vec), true, _log);
+                WindowHelper.ShowMessage(message, Properties.Resources.ChybaEvidence, MessageBoxImage.Information);
             }
             finally
             {

@@ -6,7 +6,7 @@ using Common.Logging;
 using Common.Repository;
 using Common.ViewModel;
 using e_spis_Word_plugin;
-using Properties = e_spis_Word_plugin.Properties;
+using Properties = e_spis_Outlook_plugin.Properties;
 using MessageBox = System.Windows.MessageBox;
 using Window = System.Windows.Window;
 
@@ -23,6 +23,18 @@ namespace e_spis_Outlook_plugin
             // Closes whatever window hosts the element; does nothing when the element is not
             // inside a window.
             Window.GetWindow(obj)?.Close();
+        }
+
+        /// <summary>
+        /// Closes the add-in's windows kept in Ribbon1, the pickers before the forms that opened
+        /// them.
+        /// </summary>
+        public static void CloseAllWindows()
+        {
+            foreach (var window in new[] { Ribbon1.FunkcniMista, Ribbon1.ZpracovaneDokumenty, Ribbon1.NastaveniWindow, Ribbon1.PripojitWindow, Ribbon1.ZaevidovatWindow })
+            {
+                window?.Close();
+            }
         }
 
         public static Window GetNastaveniWindow(NastaveniRepository nastaveniRepository, RegistryRepository registryRepository, IEspisSvcClient espisSvcClient, ILog log)

@@ -190,6 +190,7 @@ namespace Espis.Office.Service {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://i.cz/espis/office/v_01_00", ConfigurationName="Espis.Office.Service.espisOfficePort")]
     public interface espisOfficePort {
         
         // CODEGEN: Generating message contract since the wrapper name (PrichoziZpravaZalozeniRequest) of message PrichoziZpravaZalozeniRequest does not match the default value (PrichoziZpravaZalozeni)
