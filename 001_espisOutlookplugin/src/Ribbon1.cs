@@ -90,7 +90,8 @@ namespace e_spis_Outlook_plugin
 
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
-
+            // The click handlers tell the mail window from the explorer by the buttons' tag.
+            buttonZaevidovat.Tag = buttonPripojit.Tag = "RibbonId=" + RibbonId;
         }
 
         /// <summary>

@@ -69,6 +69,9 @@ namespace Microsoft.Office.Tools.Ribbon
         public RibbonFactory Factory { get; }
         public string Name { get; set; }
         public string RibbonType { get; set; }
+
+        /// <summary>The id of the ribbon in the window it serves, e.g. "Microsoft.Outlook.Explorer"; set by the host.</summary>
+        public string RibbonId { get; set; }
         public Collection<RibbonTab> Tabs { get; } = new Collection<RibbonTab>();
 
         public event RibbonUIEventHandler Load;
