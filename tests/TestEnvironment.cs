@@ -84,7 +84,7 @@ namespace e_spis_Outlook_plugin.Tests
             Application.Session.DefaultFolders[OlDefaultFolders.olFolderInbox] = Inbox;
             Application.Session.DefaultFolders[OlDefaultFolders.olFolderOutbox] = Outbox;
             Application.Session.CurrentUser.AddressEntry.PropertyAccessor.Values[PrSmtpAddress] = MyAddress;
-            Application.Session.MAPIOBJECT = new Redemption.RDOAccounts { new Redemption.RDOAccount { Name = "Referent", SMTPAddress = MyAddress } };
+            Application.Session.MAPIOBJECT = new Redemption.MAPIProfile { Accounts = { new Redemption.RDOAccount { Name = "Referent", SMTPAddress = MyAddress } } };
         }
 
         public virtual void Dispose()
