@@ -56,6 +56,10 @@ namespace e_spis_Outlook_plugin.Tests
             var model = NastaveniRepository.GetModel(viewModel);
             model.HesloRaw = "tajne";
             RegistryRepository.Update(model);
+            using (var user = Registry.CurrentUser.OpenSubKey(Key))
+            {
+                Assert.DoesNotContain("tajne", (string)user.GetValue("Password"));
+            }
 
             var saved = NastaveniRepository.GetModel();
             Assert.True(saved.IsNastaveniSet);
@@ -96,13 +100,16 @@ namespace e_spis_Outlook_plugin.Tests
                 user.SetValue("Url", "http://127.0.0.1:2/user");
                 user.SetValue("Authentication", "7");
                 user.SetValue("FunctionPlace", "");
+                // A password saved in plain text before it was protected still reads.
+                user.SetValue("Password", "stare");
             }
 
             var model = RegistryRepository.Get();
             Assert.Equal("http://127.0.0.1:2/user", model.Url);
             Assert.Equal("Podatelna", model.FunkcniMisto);
             Assert.Equal(EnumTypAutentizace.JmenoHeslo, model.TypAutentizace);
-            Assert.True(model.AlwaysTrustServerCert);
+            Assert.Equal("stare", model.Heslo);
+            Assert.False(model.AlwaysTrustServerCert);
             Assert.True(model.Policy);
 
             RegistryRepository.DeleteLocalMachine();

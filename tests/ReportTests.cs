@@ -8,30 +8,23 @@ namespace e_spis_Outlook_plugin.Tests
     /// </summary>
     public class ReportTests : AddInTest
     {
-        [Fact]
-        public void ExchangeUserGetsADisplayedDraftToTheManager()
+        [Theory]
+        [InlineData("EX")]
+        [InlineData("SMTP")]
+        public void DraftIsDisplayedToTheGivenRecipient(string userType)
         {
+            // An Exchange user with no manager in the directory, and an internet-mail user.
             var currentUser = Application.Session.CurrentUser.AddressEntry;
-            currentUser.Type = "EX";
-            currentUser.ExchangeUser = new ExchangeUser { Manager = new ExchangeUser { PrimarySmtpAddress = "vedouci@urad.example" } };
+            currentUser.Type = userType;
+            currentUser.ExchangeUser = new ExchangeUser { PrimarySmtpAddress = "novak@urad.example" };
 
             MailProcessor.CreateNewMailItem(Application, "support@helpdesk.example", "[ESpisOfficePlugin]: Chyba: ", "Popis chyby");
 
             var draft = (MailItem)Assert.Single(Application.CreatedItems);
             Assert.True(draft.Displayed);
-            Assert.Equal("vedouci@urad.example", Assert.Single(draft.Recipients).Address);
+            Assert.Equal("support@helpdesk.example", Assert.Single(draft.Recipients).Address);
             Assert.Equal("[ESpisOfficePlugin]: Chyba: ", draft.Subject);
             Assert.Equal("Popis chyby", draft.Body);
-        }
-
-        [Fact]
-        public void OtherUsersGetNoDraft()
-        {
-            MailProcessor.CreateNewMailItem(Application, "support@helpdesk.example", "[ESpisOfficePlugin]: Chyba: ", "Popis chyby");
-
-            var item = (MailItem)Assert.Single(Application.CreatedItems);
-            Assert.False(item.Displayed);
-            Assert.Empty(item.Recipients);
         }
 
         [Fact]

@@ -250,25 +250,19 @@ namespace e_spis_Outlook_plugin
         {
             var mailItem = app.CreateItem(OlItemType.olMailItem) as MailItem;
 
-            // A draft is created only for an Exchange current user. The recipient is the current
-            // user's manager, not toEmail, and blindCopies is not used.
-            var currentUser = app.Application.Session.CurrentUser.AddressEntry;
-            if (currentUser.Type == "EX")
+            // The recipient is toEmail, for any kind of current user; blindCopies is not used.
+            if (mailItem != null)
             {
-                var exchangeUser = currentUser.GetExchangeUser().GetExchangeUserManager();
-                if (mailItem != null)
-                {
-                    mailItem.Recipients.Add(exchangeUser.PrimarySmtpAddress);
+                mailItem.Recipients.Add(toEmail);
 
-                    mailItem.Recipients.ResolveAll();
+                mailItem.Recipients.ResolveAll();
 
-                    mailItem.Body = body;
+                mailItem.Body = body;
 
-                    mailItem.Subject = subject;
-                    // Shows the draft so the user can edit and send it; the message is never sent
-                    // automatically.
-                    mailItem.Display(Type.Missing);
-                }
+                mailItem.Subject = subject;
+                // Shows the draft so the user can edit and send it; the message is never sent
+                // automatically.
+                mailItem.Display(Type.Missing);
             }
         }
 
@@ -616,9 +610,9 @@ namespace e_spis_Outlook_plugin
                 if (!string.IsNullOrEmpty(emailTo) && !string.IsNullOrEmpty(emailFrom))
                 {
                     // A sender who also appears among the To addresses gives no clear direction,
-                    // so this check is skipped and the time comparison decides. The match is a
-                    // case-insensitive substring test on the comma-joined list.
-                    if (!emailTo.ToLowerInvariant().Contains(emailFrom.ToLowerInvariant()))
+                    // so this check is skipped and the time comparison decides. Each address of the
+                    // comma-joined list is compared whole, ignoring case.
+                    if (!emailTo.Split(',').Any(i => string.Equals(i, emailFrom, StringComparison.OrdinalIgnoreCase)))
                     {
                         var appUsersArray = appUsers.ToArray();
                         // Sent when the sender matches any account address or the current user's

@@ -166,10 +166,16 @@ namespace e_spis_Outlook_plugin
                                 _log.Error(exception);
                             }
                         }
-                        // Copy the reference number so the user can paste it. Clipboard.SetText
-                        // throws on null, and that would land in the outer catch after the
-                        // attachments were already sent.
-                        Clipboard.SetText(dokumentZpravy.CisloJednaci);
+                        // Copy the reference number so the user can paste it. The attachments are
+                        // already sent, so a missing number or a busy clipboard only skips the copy.
+                        try
+                        {
+                            Clipboard.SetText(dokumentZpravy.CisloJednaci);
+                        }
+                        catch (Exception exception)
+                        {
+                            _log.Error(exception);
+                        }
                         WindowHelper.ShowMessage(string.Format(
                             Properties.Resources.PripojitSucces,
                             dokumentZpravy.Nazev, dokumentZpravy.CisloJednaci, System.Environment.NewLine));

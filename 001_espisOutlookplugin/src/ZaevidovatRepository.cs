@@ -60,6 +60,7 @@ namespace e_spis_Outlook_plugin
 				Uzivatel = model.Uzivatel,
 				FunkcniMisto = model.FunkcniMisto,
 				FunkcniMistoKod = model.FunkcniMistoKod,
+				TypEmailu = model.TypEmailu,
 				MimeType = model.MimeType,
 				ZaevidovatCheckboxEnabled = model.ZaevidovatCheckboxEnabled,
 			};

@@ -112,10 +112,18 @@ namespace e_spis_Outlook_plugin
                 // null result falls through to the status or error message.
                 if (EspisSvcHelper.IsValidStavOperace(stav) && result != null)
                 {
-                    // The window is closed before the clipboard and property updates, so a failure
-                    // in those steps is reported with the window already gone.
+                    // The window is closed before the clipboard and property updates. The document
+                    // is filed, so a missing reference number or a clipboard held by another
+                    // program only skips the copy.
                     WindowHelper.CloseWindow(this);
-                    Clipboard.SetText(result.CisloJednaci);
+                    try
+                    {
+                        Clipboard.SetText(result.CisloJednaci);
+                    }
+                    catch (Exception ex)
+                    {
+                        _log.Error(ex);
+                    }
                     WindowHelper.ShowMessage(
                         string.Format(Properties.Resources.ZaevidovatSucces,
                             result.Nazev,

@@ -107,11 +107,6 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public string Name { get; set; }
         public string PrimarySmtpAddress { get; set; }
-
-        /// <summary>What GetExchangeUserManager() answers.</summary>
-        public ExchangeUser Manager { get; set; }
-
-        public ExchangeUser GetExchangeUserManager() => Manager;
     }
 
     public class Attachments : Collection<Attachment>

@@ -3,6 +3,8 @@ using Common.Model;
 using Microsoft.Win32;
 using System;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 
 #pragma warning disable 612
 #pragma warning disable 618
@@ -79,7 +81,7 @@ namespace e_spis_Outlook_plugin
                     // Stored as the enum name so GetValueTypAutentizace can parse it back.
                     key.SetValue(REGISTRY_AUTHENTICATION, model.TypAutentizace.ToString());
                     key.SetValue(REGISTRY_USERNAME, model.Uzivatel ?? string.Empty);
-                    key.SetValue(REGISTRY_PASSWORD, model.Heslo ?? string.Empty);
+                    key.SetValue(REGISTRY_PASSWORD, ProtectPassword(model.Heslo ?? string.Empty));
                     key.SetValue(REGISTRY_ALWAYSTRUSTSERVERCERT, model.AlwaysTrustServerCert);
 
 					key.SetValue(REGISTRY_FUNCTIONPLACE, model.FunkcniMisto ?? string.Empty);
@@ -122,9 +124,9 @@ namespace e_spis_Outlook_plugin
                     result.Url = Convert.ToString(key.GetValue(REGISTRY_URL));
                     typ = GetValueTypAutentizace(Convert.ToString(key.GetValue(REGISTRY_AUTHENTICATION)));
                     result.Uzivatel = Convert.ToString(key.GetValue(REGISTRY_USERNAME));
-                    result.Heslo = Convert.ToString(key.GetValue(REGISTRY_PASSWORD));
-                    // Defaults to true when the value is absent.
-                    result.AlwaysTrustServerCert = Convert.ToBoolean(key.GetValue(REGISTRY_ALWAYSTRUSTSERVERCERT, bool.TrueString));
+                    result.Heslo = UnprotectPassword(Convert.ToString(key.GetValue(REGISTRY_PASSWORD)));
+                    // Defaults to false when the value is absent, so the server certificate is checked.
+                    result.AlwaysTrustServerCert = Convert.ToBoolean(key.GetValue(REGISTRY_ALWAYSTRUSTSERVERCERT, bool.FalseString));
 
 					result.FunkcniMisto = Convert.ToString(key.GetValue(REGISTRY_FUNCTIONPLACE));
 					result.FunkcniMistoKod = Convert.ToString(key.GetValue(REGISTRY_FUNCTIONPLACECODE));
@@ -215,6 +217,30 @@ namespace e_spis_Outlook_plugin
 				return longValue > 0;
 			}
 			return defaultValue;
+		}
+
+		/// <summary>
+		/// The password is kept encrypted for the current Windows user (DPAPI), as base64.
+		/// </summary>
+		private static string ProtectPassword(string value)
+		{
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+		}
+
+		/// <summary>
+		/// A value that does not decrypt is a password saved in plain text before it was
+		/// protected, and is returned as it is.
+		/// </summary>
+		private static string UnprotectPassword(string value)
+		{
+			try
+			{
+				return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+			}
+			catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+			{
+				return value;
+			}
 		}
 
 		/// <summary>
