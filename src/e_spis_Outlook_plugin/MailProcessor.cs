@@ -381,10 +381,10 @@ namespace e_spis_Outlook_plugin
                     // resolved is dropped instead of adding the raw path.
                     if (recip.Address.Length > 0 && recip.Address.First() == '/')
                     {
-                        var gatESmtpAddress = ResolveDisplayNameToSMTP(recip.Address, mail.Application);
-                        if (!string.IsNullOrEmpty(gatESmtpAddress))
+                        var smtpAddress = ResolveDisplayNameToSMTP(recip.Address, mail.Application);
+                        if (!string.IsNullOrEmpty(smtpAddress))
                         {
-                            emailList.Add(gatESmtpAddress);
+                            emailList.Add(smtpAddress);
                         }
                     }
                     else

@@ -18,7 +18,7 @@ namespace e_spis_Outlook_plugin
     public class RegistryRepository
     {
         private const string REGISTRY_SUBKEY = "Software\\NORRODEX\\ESpisOfficePlugin\\v1.0";
-        private const string REGISTRY_SUBKEY_SLASH = "Software\\NORRODEX\\ESpisOfficePlugin";
+        private const string REGISTRY_PLUGIN_PATH = "Software\\NORRODEX\\ESpisOfficePlugin";
         private const string REGISTRY_NORRODEX_PATH = "Software\\NORRODEX";
 
         private const string REGISTRY_URL = "Url";
@@ -251,7 +251,7 @@ namespace e_spis_Outlook_plugin
 		public void Delete()
         {
             RemoveTree(REGISTRY_SUBKEY, false);
-            RemoveTree(REGISTRY_SUBKEY_SLASH, true);
+            RemoveTree(REGISTRY_PLUGIN_PATH, true);
             RemoveTree(REGISTRY_NORRODEX_PATH, true);
         }
 
@@ -261,7 +261,7 @@ namespace e_spis_Outlook_plugin
 		public void DeleteLocalMachine()
 		{
 			RemoveTreeLocalMachine(REGISTRY_SUBKEY, false);
-			RemoveTreeLocalMachine(REGISTRY_SUBKEY_SLASH, true);
+			RemoveTreeLocalMachine(REGISTRY_PLUGIN_PATH, true);
 			RemoveTreeLocalMachine(REGISTRY_NORRODEX_PATH, true);
 		}
 

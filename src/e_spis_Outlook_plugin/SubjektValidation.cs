@@ -82,8 +82,8 @@ namespace e_spis_Outlook_plugin
 
 			if (results.Any())
 			{
-				var resultSb = string.Join(Environment.NewLine, results.Select(i => Convert.ToString(i.ErrorContent)));
-				return new ValidationResult(false, resultSb);
+				var message = string.Join(Environment.NewLine, results.Select(i => Convert.ToString(i.ErrorContent)));
+				return new ValidationResult(false, message);
 			}
 
 			return ValidationResult.ValidResult;

@@ -74,9 +74,9 @@ namespace e_spis_Outlook_plugin
                     vm.Validate();
                     // This is true when validation found errors. The user may still confirm saving
                     // incomplete settings.
-                    var validFlag = vm.HasErrors;
+                    var hasErrors = vm.HasErrors;
 
-                    if (validFlag)
+                    if (hasErrors)
                     {
                         if (!WindowHelper.ShowQuestionWarn(Properties.Resources.UlozitNekompletniNastaveni, Properties.Resources.JsteSiJisti))
                         {
@@ -90,7 +90,7 @@ namespace e_spis_Outlook_plugin
                     model.HesloRaw = PasswordBox.Password;
                     _registryRepository.Update(model);
 
-                    if (validFlag)
+                    if (hasErrors)
                     {
                         WindowHelper.ShowMessageWarn(Properties.Resources.NastaveniSaveIncomplete);
                     }

@@ -320,10 +320,10 @@ namespace e_spis_Outlook_plugin
                 // Kept in Ribbon1 so other code can reach the open dialog. The same is done for
                 // the settings window.
                 Ribbon1.ZpracovaneDokumenty = dialog;
-                var showDialog = dialog.ShowDialog();
+                var dialogResult = dialog.ShowDialog();
                 // Only an explicit true dialog result applies the choice. Closing or cancelling
                 // leaves the previous document unchanged.
-                if (showDialog.HasValue && showDialog.Value)
+                if (dialogResult.HasValue && dialogResult.Value)
                 {
                     var uidViewModel = (userControl as FrameworkElement)?.DataContext as UidViewModel;
                     if (uidViewModel == null)

@@ -132,7 +132,7 @@ namespace e_spis_Outlook_plugin
                         null,
                         MessageBoxImage.Information);
 
-                    var efr = new e_spis_Word_plugin.Model.EspisDocumentProperty
+                    var documentProperty = new e_spis_Word_plugin.Model.EspisDocumentProperty
                     {
                         DokumentHodnotaId = result?.IdDokument?.Identifikator?.HodnotaID,
                         DokumentZdrojId = result?.IdDokument?.Identifikator?.ZdrojID,
@@ -141,8 +141,8 @@ namespace e_spis_Outlook_plugin
                         SouborZdrojId = result?.Soubor?.Identifikator?.ZdrojID,
                     };
 
-                    e_spis_Word_plugin.Helpers.WordSvcHelper.UpdateProps(efr);
-                    Globals.Ribbons.Ribbon1.labelCJ.Label = efr?.DokumentCJ;
+                    e_spis_Word_plugin.Helpers.WordSvcHelper.UpdateProps(documentProperty);
+                    Globals.Ribbons.Ribbon1.labelCJ.Label = documentProperty?.DokumentCJ;
                     return;
                 }
 

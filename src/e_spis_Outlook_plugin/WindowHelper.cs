@@ -109,14 +109,14 @@ namespace e_spis_Outlook_plugin
         /// </summary>
         public static Window GetZaevidovatWindow(object dataContext, NastaveniRepository nastaveniRepository, RegistryRepository registryRepository, ZaevidovatRepository zaevidovatRepository, IEspisSvcClient espisSvcClient, ILog log)
         {
-            var pripojitControl = new UserControlZaevidovat(nastaveniRepository, registryRepository, zaevidovatRepository, espisSvcClient, log)
+            var zaevidovatControl = new UserControlZaevidovat(nastaveniRepository, registryRepository, zaevidovatRepository, espisSvcClient, log)
             {
                 DataContext = dataContext
             };
             return new Window
             {
                 Title = Properties.Resources.ZaevidovatTitleForm,
-                Content = pripojitControl,
+                Content = zaevidovatControl,
                 Height = 300,
                 Width = 600
             };
