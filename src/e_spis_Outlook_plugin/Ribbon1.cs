@@ -336,8 +336,7 @@ namespace e_spis_Outlook_plugin
         /// </summary>
         public static void OnError(string level, string message, ILog log)
         {
-            var mp = new MailProcessor(Application, log);
-            mp.ReportBug(message);
+            new MailProcessor(Application, log).ReportBug(message);
         }
 
         private Common.Interface.IEspisSvcClient _espisSvcClient;

@@ -152,7 +152,7 @@ namespace e_spis_Outlook_plugin
                         cp.AlwaysTrustServerCert = vm.AlwaysTrustServerCert;
                         var client = _espisSvcClient.GetClient(cp);
 
-                        var auth = EspisSvcHelper.GetAutorizace(vm?.Uzivatel);
+                        var auth = EspisSvcHelper.GetAutorizace(vm.Uzivatel);
                         var fm = client.FunkcniMista(auth, out tOperaceStav os);
                         // Checks the operation state the service returned.
                         EspisSvcClient.ValidateOperaceStav(os);
@@ -203,7 +203,7 @@ namespace e_spis_Outlook_plugin
                 // false result leaves the current post unchanged.
                 if (dialogResult != null && dialogResult.Value)
                 {
-                    var selected = ((System.Windows.FrameworkElement)view).DataContext as FunkcniMistaViewModel;
+                    var selected = view.DataContext as FunkcniMistaViewModel;
                     if (selected == null)
                     {
                         return;

@@ -84,8 +84,7 @@ namespace e_spis_Outlook_plugin
         {
             try
             {
-                var pripojitViewModel = _pripojitRepository.GetViewModel();
-                this.DataContext = pripojitViewModel;
+                this.DataContext = _pripojitRepository.GetViewModel();
             }
             catch (Exception exception)
             {
@@ -325,7 +324,7 @@ namespace e_spis_Outlook_plugin
                 // leaves the previous document unchanged.
                 if (dialogResult.HasValue && dialogResult.Value)
                 {
-                    var uidViewModel = (userControl as FrameworkElement)?.DataContext as UidViewModel;
+                    var uidViewModel = userControl.DataContext as UidViewModel;
                     if (uidViewModel == null)
                     {
                         return;

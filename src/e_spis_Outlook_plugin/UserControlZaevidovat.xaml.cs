@@ -92,7 +92,6 @@ namespace e_spis_Outlook_plugin
                 var documentProcessor = new DocumentProcessor(Globals.ThisAddIn.Application);
                 var parameters = EspisSvcHelper.GetClientParameter(_espisSvcClient, _nastaveniRepository);
                 var svcClient = _espisSvcClient.GetClient(parameters);
-                var pathname = vm.Vec;
 
                 // Only the first attachment is filed; any further entries in the list are ignored.
                 var prilohaModel = vm.Prilohy.FirstOrDefault();
@@ -105,7 +104,7 @@ namespace e_spis_Outlook_plugin
 
                 var content = prilohaModel.GetObsah();
                 var autorizace = EspisSvcHelper.GetAutorizace(vm.FunkcniMistoKod, vm.Uzivatel);
-                var request = e_spis_Word_plugin.Helpers.WordSvcHelper.GetDokumentZeSouboruZalozeniRequestDokumentSouboru(pathname, content, documentProcessor, prilohaModel.Nazev, prilohaModel.Popis);
+                var request = e_spis_Word_plugin.Helpers.WordSvcHelper.GetDokumentZeSouboruZalozeniRequestDokumentSouboru(vm.Vec, content, documentProcessor, prilohaModel.Nazev, prilohaModel.Popis);
                 var result = svcClient.DokumentZeSouboruZalozeni(request, autorizace, out var stav);
 
                 // Success needs both an accepted status and a result; an accepted status with a
@@ -142,7 +141,7 @@ namespace e_spis_Outlook_plugin
                     };
 
                     e_spis_Word_plugin.Helpers.WordSvcHelper.UpdateProps(documentProperty);
-                    Globals.Ribbons.Ribbon1.labelCJ.Label = documentProperty?.DokumentCJ;
+                    Globals.Ribbons.Ribbon1.labelCJ.Label = documentProperty.DokumentCJ;
                     return;
                 }
 
